@@ -113,13 +113,18 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
         {
             // The stand-in, bundled under Mono so that its process is named elsarensdk, on the first candidate port.
             string bundle = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/bin/Debug/net48/elsarensdk");
-            using (var stand = Process.Start(new ProcessStartInfo(bundle, "3001") { UseShellExecute = false, RedirectStandardOutput = true }))
+            var stand = Process.Start(new ProcessStartInfo(bundle, "3001") { UseShellExecute = false, RedirectStandardOutput = true });
+            try
             {
                 stand.StandardOutput.ReadLine();
                 using (var found = new Form1())
                 {
-                    Assert.Equal(("127.0.0.1", "3001"), (Field<HostPort>(found, "HostPortBox").Host, Field<HostPort>(found, "HostPortBox").Port));
+                    var hostPort = Field<HostPort>(found, "HostPortBox");
+                    Assert.Equal(("127.0.0.1", "3001"), (hostPort.Host, hostPort.Port));
                 }
+            }
+            finally
+            {
                 stand.Kill();
                 stand.WaitForExit();
             }

@@ -43,9 +43,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Util
             string line;
             while ((line = netstat.StandardOutput.ReadLine()) != null)
             {
-                // 例如：TCP    0.0.0.0:5001    0.0.0.0:0    LISTENING    1234
+                // 例如：TCP    0.0.0.0:5001    0.0.0.0:0    LISTENING    1234；监听中的外部地址端口为 0，状态文字随系统语言而变
                 var cols = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                if (cols.Length == 5 && cols[3] == "LISTENING" && pids.Contains(int.Parse(cols[4])))
+                if (cols.Length == 5 && cols[0] == "TCP" && cols[2].EndsWith(":0") && pids.Contains(int.Parse(cols[4])))
                 {
                     ports.Add(int.Parse(cols[1].Substring(cols[1].LastIndexOf(':') + 1)));
                 }
