@@ -26,7 +26,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
         public void MovePointsAreShownScaledAndReadBackInImagePixels()
         {
             var box = NewImageBox();
-            box.MovePoints = Area;
+            box.MovePoints = Area; // set a second time: the earlier MovePoints are replaced
 
             var shown = box.Controls.OfType<MovePoint>().ToArray();
             Assert.Equal(4, shown.Length);

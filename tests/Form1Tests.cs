@@ -37,7 +37,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
         /// <summary>
         /// Starts the window with "-h 127.0.0.1 -p PORT" and waits for its first picture.
         /// </summary>
-        private void Start(int port)
+        private void Start()
         {
             form = new Form1(CommandLine.Parse(new[] { "-h", "127.0.0.1", "-p", port.ToString() }));
             form.Show();
@@ -55,7 +55,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
         [Fact]
         public void LoadShowsTheCamerasAndChoosingAnotherOpensIt()
         {
-            Start(port);
+            Start();
             Assert.Equal(new object[] { "1.USB Camera", "2.HD Webcam" }, SelectBox.Items.Cast<object>());
             Assert.Equal("1.USB Camera", SelectBox.SelectedItem);
             Assert.Equal("相机信息：USB Camera 1280x720", InfoText);
@@ -73,7 +73,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
         [Fact]
         public void SaveStoresThePointsAndSettingsPointTheClientElsewhere()
         {
-            Start(port);
+            Start();
             var points = new[] { new Point(10, 20), new Point(1200, 30), new Point(1100, 700), new Point(40, 650) };
             ImageBox.MovePoints = points;
             Raise(Field<Button>(form, "SaveBtn"), "OnClick", EventArgs.Empty);
