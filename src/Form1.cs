@@ -121,11 +121,14 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                         return;
                     }
                     // ImgData is base64 image bytes. The stream is not disposed because GDI+ needs
-                    // it to stay open for as long as the Image is in use.
+                    // it to stay open for as long as the Image is in use; the frame it replaces is
+                    // disposed, so that frames do not pile up.
                     Image imgSrc = Image.FromStream(new MemoryStream(Convert.FromBase64String(reply.ImgData)));
                     if (this.CameraImageBox != null)
                     {
+                        Image replaced = this.CameraImageBox.Image;
                         this.CameraImageBox.Image = imgSrc;
+                        replaced?.Dispose();
                     }
                 }));
                 return;
@@ -145,7 +148,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
             Image imgSrc1 = Image.FromStream(new MemoryStream(Convert.FromBase64String(reply.ImgData)));
             if (this.CameraImageBox != null)
             {
+                Image replaced = this.CameraImageBox.Image;
                 this.CameraImageBox.Image = imgSrc1;
+                replaced?.Dispose();
             }
         }
         /// <summary>
@@ -345,8 +350,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
 
         /// <summary>
         /// Worker thread body: loads the list and the area once, then polls the preview about every
-        /// 40 ms plus request time. Any exception, including the abort at close, ends the loop and
-        /// is only logged.
+        /// 40 ms plus request time. A frame that fails, such as one with bad image data, is logged
+        /// and the next one is polled; the abort at close, or a failure once the window's handle is
+        /// gone, ends the loop and is only logged.
         /// </summary>
         private void TimerExecute()
         {
@@ -355,10 +361,17 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 this.LoadCameraList(true);
                 this.LoadCameraArea(true);
                 // The loop checks its own thread, so IsAlive is always true here; the loop ends
-                // only through Abort or an exception.
+                // only through Abort or a failure without the window.
                 while (loadCameraImageThread.IsAlive)
                 {
-                    LoadCameraImage(true);
+                    try
+                    {
+                        LoadCameraImage(true);
+                    }
+                    catch (Exception e) when (!(e is ThreadAbortException) && IsHandleCreated)
+                    {
+                        Console.WriteLine(e);
+                    }
                     Thread.Sleep(40);
                 }
             }catch (Exception e)
@@ -401,8 +414,13 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
         {
             NoneBtn.Focus();
             // Four points are expected in the order left-top, right-top, right-bottom,
-            // left-bottom; fewer points make the indexing below throw.
+            // left-bottom; with fewer, as before any area has loaded, nothing is saved.
             var points= this.CameraImageBox.MovePoints;
+            if (points.Length < 4)
+            {
+                MessageBox.Error("未获取到识别区域", 2000);
+                return;
+            }
             Console.WriteLine("坐标信息：");
             for (int i = 0; i < points.Length; i++)
             {

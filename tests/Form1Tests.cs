@@ -3,8 +3,12 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ElsaRenSdkStub;
+using EvdaRen.ElsaRenSDK.CameraArea.API;
 using EvdaRen.ElsaRenSDK.CameraArea.Component;
 using EvdaRen.ElsaRenSDK.CameraArea.Util;
 using Xunit;
@@ -68,6 +72,34 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
             Assert.Equal("相机信息：HD Webcam 640x480", InfoText);
             Assert.Equal(new Size(640, 480), ImageBox.ImageSize);
             Assert.Equal(Corners(service.Cameras[1]), ImageBox.MovePoints);
+        }
+
+        [Fact]
+        public void PreviewDisposesEachReplacedFrameAndGoesOnAfterABadOne()
+        {
+            Start();
+            var first = ImageBox.Image;
+            WaitFor(() => ImageBox.Image != first);
+            Assert.Throws<ArgumentException>(() => first.Width);
+
+            // One reply of bad image data from another service, then the stand-in's frames again.
+            int badPort = FreePort();
+            var bad = new HttpListener();
+            bad.Prefixes.Add($"http://127.0.0.1:{badPort}/");
+            bad.Start();
+            var sdkApi = typeof(Form1).GetField("sdkApi", BindingFlags.NonPublic | BindingFlags.Instance);
+            var client = sdkApi.GetValue(form);
+            sdkApi.SetValue(form, new ElsaRenSdkHttp("127.0.0.1", badPort.ToString()));
+            var request = bad.GetContextAsync();
+            WaitFor(() => request.IsCompleted);
+            sdkApi.SetValue(form, client);
+            var last = ImageBox.Image;
+            var context = request.Result;
+            byte[] reply = Encoding.UTF8.GetBytes("{\"code\":1,\"msg\":\"ok\",\"imgData\":\"not an image\"}");
+            context.Response.OutputStream.Write(reply, 0, reply.Length);
+            context.Response.Close();
+            bad.Close();
+            WaitFor(() => ImageBox.Image != last);
         }
 
         [Fact]
@@ -138,6 +170,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Tests
             WaitFor(() => Message.Text != "");
             Assert.Equal(Color.FromArgb(255, 99, 71), Message.ForeColor);
             Assert.Equal("", Field<HostPort>(form, "HostPortBox").Port);
+            // With no area loaded, 保存 reports it instead of failing.
+            Raise(Field<Button>(form, "SaveBtn"), "OnClick", EventArgs.Empty);
+            Assert.Equal("未获取到识别区域", Message.Text);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.API
 
                 // GetResponse throws for network errors and non-success status codes; the catch
                 // turns these into code 500.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 byte[] msg = ReadStream(response.GetResponseStream());
 
                 // An empty body deserializes to null, and the dereference below then lands in the
@@ -140,7 +140,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.API
                 }
                 // Read as BaseModel only, so there is no status fallback; the service's code and
                 // msg are returned as-is.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 byte[] msg = ReadStream(response.GetResponseStream());
                 return BaseModel.FromJson(Encoding.UTF8.GetString(msg));
             }
@@ -166,7 +166,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.API
                 request.Method = "GET";
                 request.ContentType = "application/json";
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 byte[] msg = ReadStream(response.GetResponseStream());
 
                 // Same code/msg/status handling as GetCameraArea; ImgData holds the base64 image.
@@ -208,7 +208,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.API
                 request.Method = "GET";
                 request.ContentType = "application/json";
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 byte[] msg = ReadStream(response.GetResponseStream());
                 
                 // On failure CameraInfoList is null, not an empty list.
@@ -262,7 +262,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.API
                 }
 
                 // Like SetCameraArea, the reply is returned without status handling.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 byte[] msg = ReadStream(response.GetResponseStream());
 
                 return BaseModel.FromJson(Encoding.UTF8.GetString(msg));

@@ -83,9 +83,10 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
             // The circular Region clips painting and mouse input to the round shape.
             base.OnLayout(e);
             // 创建绘图对象
-            GraphicsPath path = new GraphicsPath();
+            using GraphicsPath path = new GraphicsPath();
             // 创建椭圆的路径
             path.AddEllipse(new RectangleF(0, 0, Width * 1, Height * 1));
+            Region?.Dispose();
             // 设置控件的Region属性，将控件裁剪成椭圆形的外观
             Region = new Region(path);
 
@@ -98,12 +99,12 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 g.CompositingQuality = CompositingQuality.HighQuality;
                 // 创建一个笔刷
-                SolidBrush brush = new SolidBrush(BackColor);
+                using SolidBrush brush = new SolidBrush(BackColor);
                 // 填充椭圆形区域
                 g.FillPath(brush, path);
 
                 // 定义图形对象
-                SolidBrush centerBrush = new SolidBrush(CenterColor);
+                using SolidBrush centerBrush = new SolidBrush(CenterColor);
                 // 中心圆的起始坐标
                 int centerX = (int)Math.Round(Width * 0.175);
                 // 中心圆的直径
@@ -113,9 +114,12 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
                 g.FillEllipse(centerBrush, new Rectangle(centerX, centerX, radiusSize, radiusSize));
                 // The pen is Width minus the inner diameter wide, 35 px for a 100 px point, drawn
                 // along the outer edge in BackColor.
-                g.DrawArc(new Pen(BackColor, Width - radiusSize), new RectangleF(0, 0, Width, Height), 0, 360);
+                using Pen pen = new Pen(BackColor, Width - radiusSize);
+                g.DrawArc(pen, new RectangleF(0, 0, Width, Height), 0, 360);
             }
-            // Rebuilt on every layout, so color or size changes show after the next layout pass.
+            // Rebuilt on every layout, so color or size changes show after the next layout pass;
+            // the image and the region that they replace are disposed.
+            BackgroundImage?.Dispose();
             BackgroundImage = canvas;
         }
     }

@@ -46,6 +46,11 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
                     {
                         this.Invoke(new ClearText(() =>
                         {
+                            // A newer message has replaced this timer; its text stays.
+                            if (s != timer)
+                            {
+                                return;
+                            }
                             Visible = false;
                             Text = "";
                         }));
@@ -72,8 +77,8 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
             //清楚之前的定时器
             timer?.Stop();
 
-            // The previous timer was stopped above so its earlier deadline cannot blank this newer
-            // text.
+            // The previous timer was stopped above, and a callback of it that is already waiting
+            // finds a newer timer, so its earlier deadline cannot blank this newer text.
             Text = msg;
             ForeColor = color;
             Visible = true;

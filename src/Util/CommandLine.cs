@@ -11,10 +11,10 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Util
             {
                 if(i+1== args.Length)
                 {
-                    kvs.Add(args[i],"");
+                    kvs[args[i]] = "";
                     break;
                 }
-                kvs.Add(args[i],args[i+1]);
+                kvs[args[i]] = args[i+1];
             }
             return kvs;
         }
