@@ -145,11 +145,11 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 }
                 return;
             }
-            Image imgSrc1 = Image.FromStream(new MemoryStream(Convert.FromBase64String(reply.ImgData)));
+            Image imgSrc = Image.FromStream(new MemoryStream(Convert.FromBase64String(reply.ImgData)));
             if (this.CameraImageBox != null)
             {
                 Image replaced = this.CameraImageBox.Image;
-                this.CameraImageBox.Image = imgSrc1;
+                this.CameraImageBox.Image = imgSrc;
                 replaced?.Dispose();
             }
         }
@@ -196,16 +196,16 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
             }
             this.CameraInfoLabel.Text = "相机信息：" + reply.Cameradescription;
             this.CameraImageBox.ImageSize = new Size((int)reply.TotalWidth, (int)reply.TotalHeight);
-            CameraAreaInfoModel cameraArea2 = reply.CameraAreaInfo;
-            var points2 = new Point[] {
-                new Point((int)cameraArea2.LeftTopX,(int)cameraArea2.LeftTopY),//左上
-                new Point((int)cameraArea2.RightTopX,(int)cameraArea2.RightTopY),//右上
-                new Point((int)cameraArea2.RightBottomX,(int)cameraArea2.RightBottomY),//右下
-                new Point((int)cameraArea2.LeftBottomX,(int)cameraArea2.LeftBottomY)//左下
+            CameraAreaInfoModel cameraArea = reply.CameraAreaInfo;
+            var points = new Point[] {
+                new Point((int)cameraArea.LeftTopX,(int)cameraArea.LeftTopY),//左上
+                new Point((int)cameraArea.RightTopX,(int)cameraArea.RightTopY),//右上
+                new Point((int)cameraArea.RightBottomX,(int)cameraArea.RightBottomY),//右下
+                new Point((int)cameraArea.LeftBottomX,(int)cameraArea.LeftBottomY)//左下
             };
 
             //设置移动点坐标
-            this.CameraImageBox.MovePoints = points2; 
+            this.CameraImageBox.MovePoints = points; 
         }
 
         /// <summary>
@@ -240,12 +240,12 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
 
                     if (reply.SelectedCamera != null)
                     {
-                        string camreaName = string.Format("{0}.{1}", reply.SelectedCamera.Id, reply.SelectedCamera.Name);
+                        string cameraName = string.Format("{0}.{1}", reply.SelectedCamera.Id, reply.SelectedCamera.Name);
                         this.selectedCamera = reply.SelectedCamera;
                         // Setting SelectedItem raises SelectedValueChanged and so calls
                         // OpenCamera. Because selectedCamera is set first, the LocationInfo check
                         // there returns early and the camera is not reopened.
-                        this.CameraSelectBox.SelectedItem = camreaName;
+                        this.CameraSelectBox.SelectedItem = cameraName;
                     }
                     else
                     {
@@ -274,9 +274,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
 
             if (reply.SelectedCamera != null)
             {
-                string camreaName = string.Format("{0}.{1}", reply.SelectedCamera.Id, reply.SelectedCamera.Name);
+                string cameraName = string.Format("{0}.{1}", reply.SelectedCamera.Id, reply.SelectedCamera.Name);
                 this.selectedCamera = reply.SelectedCamera;
-                this.CameraSelectBox.SelectedItem = camreaName;
+                this.CameraSelectBox.SelectedItem = cameraName;
             }
             else
             {

@@ -55,9 +55,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
                             Text = "";
                         }));
                     }
-                    catch (Exception errr)
+                    catch (Exception ex)
                     {
-                        Console.WriteLine(errr);
+                        Console.WriteLine(ex);
                     }
                 };
                 // One-shot: the message is hidden once and the timer does not fire again.
