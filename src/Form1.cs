@@ -106,9 +106,9 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
             {
                 this.Invoke(new LoadFunc(() =>
                 {
-                    // Code 1 means success; on any other code the preview is cleared so a stale
+                    // Any code but SUCCESS is a failure; the preview is cleared so a stale
                     // frame is not shown.
-                    if (reply.Code != 1)
+                    if (reply.Code != ElsaRenSdkHttp.SUCCESS)
                     {
                         if (this.CameraImageBox != null)
                         {
@@ -133,7 +133,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 }));
                 return;
             }
-            if (reply.Code != 1)
+            if (reply.Code != ElsaRenSdkHttp.SUCCESS)
             {
                 if (this.CameraImageBox != null)
                 {
@@ -163,7 +163,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
             {
                 this.Invoke(new LoadFunc(() =>
                 {
-                    if (reply.Code != 1)
+                    if (reply.Code != ElsaRenSdkHttp.SUCCESS)
                     {
                         this.CameraInfoLabel.Text = "";
                         this.MessageBox.Error(reply.Msg, 2000);
@@ -188,7 +188,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 }));
             return;
             }
-            if (reply.Code != 1)
+            if (reply.Code != ElsaRenSdkHttp.SUCCESS)
             {
                 this.CameraInfoLabel.Text = "";
                 this.MessageBox.Error(reply.Msg, 2000);
@@ -218,7 +218,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
             {
                 this.Invoke(new LoadFunc(() =>
                 {
-                    if (reply.Code != 1)
+                    if (reply.Code != ElsaRenSdkHttp.SUCCESS)
                     {
                         this.MessageBox.Error(reply.Msg, 2000);
                         return;
@@ -256,7 +256,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 }));
                 return;
             }
-            if (reply.Code != 1)
+            if (reply.Code != ElsaRenSdkHttp.SUCCESS)
             {
                 this.MessageBox.Error(reply.Msg, 2000);
                 return;
@@ -312,7 +312,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                     // opening the camera fails.
                     this.selectedCamera = cameraInfo;
                     BaseModel reply = sdkApi.OpenCamera(cameraInfo.Id);
-                    if (reply.Code != 1)
+                    if (reply.Code != ElsaRenSdkHttp.SUCCESS)
                     {
                         MessageBox.Error(reply.Msg, 2000);
                         return;
@@ -336,7 +336,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 }
                 this.selectedCamera = cameraInfo;
                 BaseModel reply = sdkApi.OpenCamera(cameraInfo.Id);
-                if (reply.Code != 1)
+                if (reply.Code != ElsaRenSdkHttp.SUCCESS)
                 {
                     MessageBox.Error(reply.Msg, 2000);
                     return;
@@ -437,7 +437,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea
                 LeftBottomX = points[3].X,
                 LeftBottomY = points[3].Y
             });
-            if (reply.Code != 1)
+            if (reply.Code != ElsaRenSdkHttp.SUCCESS)
             {
                 MessageBox.Error(reply.Msg, 2000);
                 return;
