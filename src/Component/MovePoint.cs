@@ -85,7 +85,7 @@ namespace EvdaRen.ElsaRenSDK.CameraArea.Component
             // 创建绘图对象
             using GraphicsPath path = new GraphicsPath();
             // 创建椭圆的路径
-            path.AddEllipse(new RectangleF(0, 0, Width * 1, Height * 1));
+            path.AddEllipse(new RectangleF(0, 0, Width, Height));
             Region?.Dispose();
             // 设置控件的Region属性，将控件裁剪成椭圆形的外观
             Region = new Region(path);
